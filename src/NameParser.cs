@@ -100,11 +100,11 @@ namespace BrinoRen
                             nameParts[1] = AddUpperCaseName(potentialMiddle);  // One word middle name
                         }
                         
-                        // Every component after the middle one joins the last name, e.g. "Ann
-                        // Marie de la Cruz" gives middle "Marie" and last "De la cruz", because
-                        // the joined string is capitalized as one name.
+                        // Every component after the middle one joins the last name, each word
+                        // capitalized: "Ann Marie de la Cruz" gives middle "Marie" and last "De
+                        // La Cruz".
                         List<string> lastComponents = components.Skip(2).ToList(); // Take the rest as last name
-                        nameParts[2] = AddUpperCaseName(string.Join(" ", lastComponents));
+                        nameParts[2] = string.Join(" ", lastComponents.Select(AddUpperCaseName));
                     }
                     }
                 }
@@ -162,9 +162,9 @@ namespace BrinoRen
         private static string RemoveSpecialCharacters(string input)
         {
             // First remove the unwanted special characters
-            string pattern = @"[^a-zA-Z\s\.']";  // Keeps periods and apostrophes
-            // Digits and characters outside a-z are dropped, not replaced by spaces, so
-            // "Emmanu+el" joins into "Emmanuel" and accented letters are removed.
+            string pattern = @"[^\p{L}\s\.'\-]";  // Keeps letters, periods, apostrophes and hyphens
+            // Digits and other symbols are dropped, not replaced by spaces, so "Emmanu+el" joins
+            // into "Emmanuel"; accented letters stay.
             string result = Regex.Replace(input, pattern, "");
             
             // Then remove extra spaces and trim
@@ -194,9 +194,8 @@ namespace BrinoRen
         {
             if (string.IsNullOrWhiteSpace(name)) return name;
 
-            // Apostrophe splitting takes priority; a name holding both an apostrophe and a hyphen
-            // is capitalized only around the apostrophe, so the letter after the hyphen is
-            // lowercased.
+            // Apostrophe splitting comes first; each segment is then capitalized around its
+            // hyphens too, so "o'neil-smith" becomes "O'Neil-Smith".
             if (name.Contains("'"))
             {
                 var parts = name.Split('\'');
@@ -206,7 +205,7 @@ namespace BrinoRen
                     {
                         // Each segment gets an uppercase first letter and a lowercase rest:
                         // "o'neil" becomes "O'Neil", while "McDonald" becomes "Mcdonald".
-                        parts[i] = char.ToUpper(parts[i][0]) + parts[i][1..].ToLower();
+                        parts[i] = AddUpperCaseName(parts[i]);
                     }
                 }
                 return string.Join("'", parts);
