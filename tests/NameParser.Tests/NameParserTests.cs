@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using BrinoRen;
 using Xunit;
 
 namespace BrinoRen.Tests
