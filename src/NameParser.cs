@@ -46,7 +46,7 @@ namespace BrinoRen
                 // Strips the period and other non-letters so "Jr." matches "Jr"; the suffix is
                 // only looked for when more than one part exists, so a lone "Jr" stays a first
                 // name.
-                string cleanedPart = Regex.Replace(lastPart, "[^a-zA-Z]", "");
+                string cleanedPart = Regex.Replace(lastPart, @"[^\p{L}]", "");
 
                 if (IsSuffix(cleanedPart))
                 {
@@ -80,7 +80,7 @@ namespace BrinoRen
                     if (potentialMiddle.Length > 0)
                     {
                         // Check if potentialMiddle is a single letter once punctuation is stripped
-                        string cleanMiddle = Regex.Replace(potentialMiddle, "[^a-zA-Z]", "");
+                        string cleanMiddle = Regex.Replace(potentialMiddle, @"[^\p{L}]", "");
                         if (cleanMiddle.Length == 1)
                         {
                             // Find if the original had a period

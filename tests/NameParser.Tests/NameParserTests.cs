@@ -32,6 +32,8 @@ namespace BrinoRen.Tests
         [InlineData("april o'neil-smith", "April", "", "O'Neil-Smith", "")]
         [InlineData("Ann Marie de la Cruz", "Ann", "Marie", "De La Cruz", "")]
         [InlineData("zoë ñúñez", "Zoë", "", "Ñúñez", "")]
+        [InlineData("Trần Đức Minh", "Trần", "Đức", "Minh", "")]
+        [InlineData("Pedro Ivó", "Pedro", "", "Ivó", "")]
         [InlineData("Jr", "Jr", "", "", "")]
         [InlineData("", "", "", "", "")]
         [InlineData("   ", "", "", "", "")]
