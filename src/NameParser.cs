@@ -103,8 +103,7 @@ namespace BrinoRen
                         // Every component after the middle one joins the last name, each word
                         // capitalized: "Ann Marie de la Cruz" gives middle "Marie" and last "De
                         // La Cruz".
-                        List<string> lastComponents = components.Skip(2).ToList(); // Take the rest as last name
-                        nameParts[2] = string.Join(" ", lastComponents.Select(AddUpperCaseName));
+                        nameParts[2] = string.Join(" ", components.Skip(2).Select(AddUpperCaseName)); // Take the rest as last name
                     }
                     }
                 }
